@@ -31,11 +31,6 @@ namespace UnityEngine
         public Transform transform { get { return gameObject.transform; } }
         public AudioSource audio { get { return gameObject.GetComponent<AudioSource>(); } }
         public bool active { get { return gameObject.active; } set { gameObject.active = value; } }
-
-        public T GetComponent<T>() where T : Component
-        {
-            return gameObject.GetComponent<T>();
-        }
     }
 
     public class Behaviour : Component
