@@ -31,7 +31,7 @@ public class LevelComplete : MonoBehaviour
             str = "w3";
         }
 
-        PlayerPrefs.SetInt(str, lnum);
+        PlayerPrefs.SetInt(str, Math.Max(lnum, PlayerPrefs.GetInt(str)));
         // Completing level 10 or later in a world unlocks the next one through the "world" key.
         if ((lnum >= 10) && (str == "w1"))
         {

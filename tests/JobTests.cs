@@ -137,6 +137,8 @@ public class JobTests
         Run("load w110", "show GameWonMenu");
         Assert.Equal(10, PlayerPrefs.GetInt("w1"));
         Assert.Equal(1, PlayerPrefs.GetInt("world"));
+        Run("load w13", "show GameWonMenu");
+        Assert.Equal(10, PlayerPrefs.GetInt("w1"));
     }
 
     [Fact]
