@@ -15,7 +15,7 @@ public class LevelUnlock1 : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         int num = 0;
-        while (num < ((System.Array)levelArray).Length)
+        while (num < levelArray.Length)
         {
             UnityEngine.Debug.Log(WorldUnlock.num);
             // Reads the key "w" plus the world number, e.g. "w2", holding the highest unlocked
@@ -40,7 +40,7 @@ public class LevelUnlock1 : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         int num = 0;
-        while (num < ((System.Array)levelArray).Length)
+        while (num < levelArray.Length)
         {
             if (UnityEngine.Input.GetMouseButtonUp(0) && num <= UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("w", WorldUnlock.num)))
             {

@@ -22,7 +22,7 @@ public class WorldUnlock : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         int num = 0;
-        while (num < ((System.Array)worldArray).Length)
+        while (num < worldArray.Length)
         {
             // "world" holds the highest unlocked zero-based index; a missing key reads 0.
             if (num <= UnityEngine.PlayerPrefs.GetInt("world"))

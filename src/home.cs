@@ -19,7 +19,7 @@ public class home : UnityEngine.MonoBehaviour
     public virtual void OnEnable()
     {
         transform.localPosition = new UnityEngine.Vector3(0.25f, -0.1f, 2);
-        transform.localScale = new UnityEngine.Vector3((float)0.1846, (float)0.27, 0);
+        transform.localScale = new UnityEngine.Vector3(0.1846f, 0.27f, 0);
     }
 
     public virtual void Update()
