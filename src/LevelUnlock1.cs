@@ -14,35 +14,35 @@ public class LevelUnlock1 : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        int num = 0;
-        while (num < levelArray.Length)
+        int i = 0;
+        while (i < levelArray.Length)
         {
             UnityEngine.Debug.Log(WorldUnlock.num);
             // Reads the key "w" plus the world number, e.g. "w2", holding the highest unlocked
             // zero-based level index. A missing key reads 0, so the first level always opens.
-            if (num <= UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("w", WorldUnlock.num)))
+            if (i <= UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("w", WorldUnlock.num)))
             {
                 // levelArray_tex and LevelButtonMain are indexed alongside levelArray and need at
                 // least as many entries.
-                levelArray[num].renderer.material.mainTexture = levelArray_tex[num];
-                LevelButtonMain[num].collider.enabled = true;
+                levelArray[i].renderer.material.mainTexture = levelArray_tex[i];
+                LevelButtonMain[i].collider.enabled = true;
             }
             else
             {
-                levelArray[num].renderer.material.mainTexture = this.locked;
+                levelArray[i].renderer.material.mainTexture = this.locked;
                 // With its collider off, the button gets no mouse events.
-                LevelButtonMain[num].collider.enabled = false;
+                LevelButtonMain[i].collider.enabled = false;
             }
-            num++;
+            i++;
         }
     }
 
     public virtual void Update()
     {
-        int num = 0;
-        while (num < levelArray.Length)
+        int i = 0;
+        while (i < levelArray.Length)
         {
-            if (UnityEngine.Input.GetMouseButtonUp(0) && num <= UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("w", WorldUnlock.num)))
+            if (UnityEngine.Input.GetMouseButtonUp(0) && i <= UnityEngine.PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("w", WorldUnlock.num)))
             {
                 string text = null;
                 if (WorldUnlock.num == 1)
@@ -58,7 +58,7 @@ public class LevelUnlock1 : UnityEngine.MonoBehaviour
                     text = "w3";
                 }
             }
-            num++;
+            i++;
         }
     }
 }

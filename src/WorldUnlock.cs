@@ -21,24 +21,24 @@ public class WorldUnlock : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        int num = 0;
-        while (num < worldArray.Length)
+        int i = 0;
+        while (i < worldArray.Length)
         {
             // "world" holds the highest unlocked zero-based index; a missing key reads 0.
-            if (num <= UnityEngine.PlayerPrefs.GetInt("world"))
+            if (i <= UnityEngine.PlayerPrefs.GetInt("world"))
             {
-                UnityEngine.MonoBehaviour.print(RuntimeServices.op_Addition("world=", num));
+                UnityEngine.MonoBehaviour.print(RuntimeServices.op_Addition("world=", i));
                 // Ends as the 1-based number of the last unlocked world, e.g. a saved 1 gives 2.
-                WorldUnlock.num = num + 1;
-                worldArray[num].renderer.material.mainTexture = worldArray_tex[num];
-                worldArrayMain[num].collider.enabled = true;
+                WorldUnlock.num = i + 1;
+                worldArray[i].renderer.material.mainTexture = worldArray_tex[i];
+                worldArrayMain[i].collider.enabled = true;
             }
             else
             {
-                worldArray[num].renderer.material.mainTexture = locked[num];
-                worldArrayMain[num].collider.enabled = false;
+                worldArray[i].renderer.material.mainTexture = locked[i];
+                worldArrayMain[i].collider.enabled = false;
             }
-            num++;
+            i++;
         }
     }
 
